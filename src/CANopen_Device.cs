@@ -66,7 +66,10 @@ namespace GW_7433D_Utility
 				return;
 			}
 			if (IsPDO)
-				Item.SubItems.Insert(3, new ListViewItem.ListViewSubItem(Item, (Item.SubItems.Count - 3).ToString()) { Tag = (ushort)(Item.SubItems.Count - 3) });
+			{
+				ushort Length = (ushort)(Item.SubItems.Count - 3);
+				Item.SubItems.Insert(3, new ListViewItem.ListViewSubItem(Item, Length.ToString()) { Tag = Length });
+			}
 			List.Items.Add(Item);
 		}
 	}
