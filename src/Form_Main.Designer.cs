@@ -190,7 +190,7 @@ namespace GW_7433D_Utility
 				{
 					TotalByteFrom9to15 = TotalByteFrom9to15 + 3;		// basic 3 bytes for one RxSDO without variables setting
 
-					if( (byte)tree_GW7433D.CANopenDevice[i].List_RxSDO.Items[j].SubItems[3].Tag == 2 )	// its data type is Int16
+					if( (byte)tree_GW7433D.CANopenDevice[i].List_RxSDO.Items[j].SubItems[3].Tag == 3 )	// its data type is Int16
 					{
 						TotalByteFrom9to15 = TotalByteFrom9to15 + 2;
 					}

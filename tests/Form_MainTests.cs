@@ -77,9 +77,9 @@ public class Form_MainTests
 		Add(Form, 0, "TxPDO", "181 255 1 2 2");
 		Add(Form, 0, "TxSDO", "6401 1 2");
 		Add(Form, 1, "RxPDO", "201 255 0 3");
-		Add(Form, 1, "RxSDO", "6411 1 5");
+		Add(Form, 1, "RxSDO", "6411 1 3");
 		Assert.Empty(Click(Form.Button_SaveSetting));
-		Assert.Equal("Messages: 35 bytes", Form.Label_Messages.Text);
+		Assert.Equal("Messages: 36 bytes", Form.Label_Messages.Text);
 		Form.Close();
 	}
 
