@@ -157,7 +157,7 @@ namespace GW_7433D_Utility
 
 				for(j = 0; j < tree_GW7433D.CANopenDevice[i].TxPDO_Cnt; j++)	// Calculate by TxPDO
 				{                                       
-					TotalByteFrom9to15 = TotalByteFrom9to15 + 4;		// basic 4 bytes for one TxPPDO without variables setting
+					TotalByteFrom9to15 = TotalByteFrom9to15 + 4;		// basic 4 bytes for one TxPDO without variables setting
 					TotalByteFrom9to15 = TotalByteFrom9to15 + Convert.ToByte(tree_GW7433D.CANopenDevice[i].List_TxPDO.Items[j].SubItems[3].Text); //the bytes which variables setting amount
 				}
 
@@ -165,7 +165,7 @@ namespace GW_7433D_Utility
 
 				for(j = 0; j < tree_GW7433D.CANopenDevice[i].RxPDO_Cnt; j++)	// Calculate by RxPDO
 				{		
-					TotalByteFrom9to15 = TotalByteFrom9to15 + 4;		// basic 4 bytes for one RxPPDO without variables setting
+					TotalByteFrom9to15 = TotalByteFrom9to15 + 4;		// basic 4 bytes for one RxPDO without variables setting
 					TotalByteFrom9to15 = TotalByteFrom9to15 + Convert.ToByte(tree_GW7433D.CANopenDevice[i].List_RxPDO.Items[j].SubItems[3].Text); //the bytes which variables setting amount
 				}
 				TotalByteFrom9to15 = TotalByteFrom9to15 + 1;					// Device TxSDO Control BYTE
