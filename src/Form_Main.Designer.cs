@@ -203,7 +203,7 @@ namespace GW_7433D_Utility
 
 			if(MAX_DEVICE == 20)
 			{
-				if(TotalByteFrom9to15 > (20*200))
+				if(TotalByteFrom9to15 > (MAX_DEVICE*200))
 				{
 					MessageBox.Show("Messages number are over range !", "Save Setting", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 					return false;
